@@ -468,7 +468,7 @@ namespace UnityEngine
 			public MonoBehaviour owner;
 			public IEnumerator body;
 			public float until;
-			public int frame;
+			public int begun;
 		}
 
 		/// <summary>Starts anew with these build settings, with PlayerPrefs empty, and loads the first scene.</summary>
@@ -519,7 +519,7 @@ namespace UnityEngine
 			foreach (Routine routine in routines.ToList())
 			{
 				if (routine.owner.destroyed) routines.Remove(routine);
-				else if (routine.frame < frame && Time.time >= routine.until) Step(routine);
+				else if (routine.begun < frame && Time.time >= routine.until) Step(routine);
 			}
 			foreach (Rigidbody body in Object.FindObjectsOfType<Rigidbody>()) body.transform.position += body.velocity * seconds;
 			Touch();
@@ -577,7 +577,7 @@ namespace UnityEngine
 
 		internal static void Run(MonoBehaviour owner, IEnumerator body)
 		{
-			Routine routine = new Routine { owner = owner, body = body, frame = frame };
+			Routine routine = new Routine { owner = owner, body = body, begun = frame };
 			routines.Add(routine);
 			Step(routine);
 		}
