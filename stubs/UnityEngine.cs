@@ -388,7 +388,7 @@ namespace UnityEngine
 
 		internal static Collider Cast(Ray ray, float distance)
 		{
-			return Object.FindObjectsOfType<Collider>().Where(c => c.Enter(ray) <= distance).OrderBy(c => c.Enter(ray)).FirstOrDefault();
+			return Object.FindObjectsOfType<Collider>().Select(c => (collider: c, at: c.Enter(ray))).Where(hit => hit.at <= distance).OrderBy(hit => hit.at).Select(hit => hit.collider).FirstOrDefault();
 		}
 	}
 
