@@ -31,12 +31,6 @@ public class IntroText : MonoBehaviour
 	public virtual void Start()
 	{
 		color = Color.black;
-	}
-	
-	public virtual void Update()
-	{
-		// Starts a new Fade coroutine every frame, so many run at once and each lowers alpha each
-		// frame.
 		StartCoroutine_Auto(Fade());
 	}
 	
@@ -44,8 +38,7 @@ public class IntroText : MonoBehaviour
 	{
 		while (guiText.material.color.a > 0)
 		{
-			// Each run subtracts 0.00001 * deltaTime per frame; at 60 fps that is about 1.7e-7 per
-			// coroutine per frame.
+			// Subtracts 0.00001 * deltaTime per frame; at 60 fps that is about 1.7e-7 per frame.
 			var temp1 = guiText.material.color.a - 0.01f * Time.deltaTime * 0.001f;
 			var temp2 = guiText.material.color;
 			temp2.a = temp1;

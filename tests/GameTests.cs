@@ -242,6 +242,7 @@ public class GameTests
 		Frames(3, 0.5f);
 		float alpha = text.material.color.a;
 		Assert.InRange(alpha, 0.99f, 0.99999f);
+		Assert.Equal(1 - 3 * 0.5f * 0.00001f, alpha, 6);
 		Assert.Equal("Story", text.text);
 		Assert.True((bool) keysEnabled.GetValue(space));
 		Engine.Press(KeyCode.Space);
