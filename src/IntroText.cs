@@ -39,10 +39,9 @@ public class IntroText : MonoBehaviour
 		while (guiText.material.color.a > 0)
 		{
 			// Subtracts 0.00001 * deltaTime per frame; at 60 fps that is about 1.7e-7 per frame.
-			var temp1 = guiText.material.color.a - 0.01f * Time.deltaTime * 0.001f;
-			var temp2 = guiText.material.color;
-			temp2.a = temp1;
-			guiText.material.color = temp2;
+			Color faded = guiText.material.color;
+			faded.a -= 0.01f * Time.deltaTime * 0.001f;
+			guiText.material.color = faded;
 			yield return null;
 		}
 	}
