@@ -33,16 +33,10 @@ public class ItemPlac : MonoBehaviour
 	
 	public virtual void Start()
 	{
-		Transform obj;
-		Vector3 psn;
-		int index = 0;
-		Transform[] list = objects;
-		for (int count = list.Length; index < count; ++index)
+		foreach (Transform obj in objects)
 		{
-			obj = list[index];
 			// Float Random.Range includes both ends; each axis is picked on its own.
-			psn = new Vector3(UnityEngine.Random.Range(minPos.x, maxPos.x), UnityEngine.Random.Range(minPos.y, maxPos.y), UnityEngine.Random.Range(minPos.z, maxPos.z));
-			obj.position = psn;
+			obj.position = new Vector3(UnityEngine.Random.Range(minPos.x, maxPos.x), UnityEngine.Random.Range(minPos.y, maxPos.y), UnityEngine.Random.Range(minPos.z, maxPos.z));
 		}
 	}
 	
