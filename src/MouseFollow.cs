@@ -30,21 +30,17 @@ public class MouseFollow : MonoBehaviour
 	{
 		if (Input.GetKeyDown(KeyCode.Mouse0))
 		{
-			Plane playerPlane;
-			Ray m_ray;
 			float hitdist = 0;
 			// Plane at the player's current height, so the target keeps the same y.
-			playerPlane = new Plane(Vector3.up, transform.position);
-			m_ray = Camera.main.ScreenPointToRay(Input.mousePosition);
+			Plane playerPlane = new Plane(Vector3.up, transform.position);
+			Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 			// A ray parallel to or pointing away from the plane misses, and the old target is
 			// kept.
-			if (playerPlane.Raycast(m_ray, out hitdist))
+			if (playerPlane.Raycast(ray, out hitdist))
 			{
-				Vector3 targetPoint;
-				Quaternion targetRotation;
-				targetPoint = m_ray.GetPoint(hitdist);
-				targetPosition = m_ray.GetPoint(hitdist);
-				targetRotation = Quaternion.LookRotation(targetPoint - transform.position);
+				Vector3 targetPoint = ray.GetPoint(hitdist);
+				targetPosition = ray.GetPoint(hitdist);
+				Quaternion targetRotation = Quaternion.LookRotation(targetPoint - transform.position);
 				transform.rotation = targetRotation;
 			}
 		}
