@@ -41,7 +41,7 @@ public class RandomObj : MonoBehaviour
 			timer += Time.deltaTime;
 		}
 		// Stays true until Spawn resets timer, which happens straight away inside the coroutine.
-		if (!(timer < 1.5f))
+		if (timer >= 1.5f)
 		{
 			StartCoroutine_Auto(Spawn());
 		}
