@@ -29,12 +29,10 @@ public class HighScore : MonoBehaviour
 	/// </summary>
 	public virtual void AddScore(string name, int score)
 	{
-		int ScoreKeeper = default(int);
-		string NameKeeper = default(string);
-		int MemoS = default(int);
-		string MemoN = default(string);
-		ScoreKeeper = score;
-		NameKeeper = name;
+		int ScoreKeeper = score;
+		string NameKeeper = name;
+		int MemoS;
+		string MemoN;
 		for (int i = 0; i < 10; i++)
 		{
 			if (PlayerPrefs.HasKey(RuntimeServices.op_Addition(i, "HScore")))
