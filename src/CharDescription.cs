@@ -29,7 +29,7 @@ public class CharDescription : MonoBehaviour
 	
 	public CharDescription()
 	{
-		myWords = (new string[] {"Tonight's the night. Tonight. Tonight.", "Hello?", "Are you my Mummy?", "Apples. Oranges. Uh,\nVagina. No that's not right.", "8 fingers, pointing at 8 stars.", "Hi. I'm Charlie.\nFaeces anyone?", "Tasty feet and tasty toes.\nTasty feet and tasty toes.", "Fhtagn! Ph'nglui mglw'nafh!", "The stars are pretty tonight...."});
+		myWords = new string[] {"Tonight's the night. Tonight. Tonight.", "Hello?", "Are you my Mummy?", "Apples. Oranges. Uh,\nVagina. No that's not right.", "8 fingers, pointing at 8 stars.", "Hi. I'm Charlie.\nFaeces anyone?", "Tasty feet and tasty toes.\nTasty feet and tasty toes.", "Fhtagn! Ph'nglui mglw'nafh!", "The stars are pretty tonight...."};
 		// Integer Random.Range excludes the max, so any index from 0 to Length-1 can come up.
 		myRandomWord = myWords[UnityEngine.Random.Range(0, myWords.Length)];
 	}
