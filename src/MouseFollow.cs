@@ -39,7 +39,7 @@ public class MouseFollow : MonoBehaviour
 			if (playerPlane.Raycast(ray, out hitdist))
 			{
 				Vector3 targetPoint = ray.GetPoint(hitdist);
-				targetPosition = ray.GetPoint(hitdist);
+				targetPosition = targetPoint;
 				Quaternion targetRotation = Quaternion.LookRotation(targetPoint - transform.position);
 				transform.rotation = targetRotation;
 			}
